@@ -88,6 +88,16 @@ public class EnemyMove : MonoBehaviour {
 		}
 	}
 
+	void OnTriggerEnter (Collider other){
+
+		// A car touching the player ends the round; Menus shows the game over screen.
+		if(other.tag == "Player"){
+			TouchMove.gameOn = false;
+			Menus.gameOver = true;
+		}
+
+	}
+
 	void Level01Picker(){
 
 		// Clearing all bodies first leaves exactly one active after the pick.

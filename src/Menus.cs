@@ -46,7 +46,17 @@ public class Menus : MonoBehaviour
 
     void Start()
     {
+        Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+    }
 
+    // A finished rewarded video that RewardVideo asked for earns the gift the next game over pays.
+    void didCompleteRewardedVideo(CBLocation location, int reward)
+    {
+        if (rewardedVid == true)
+        {
+            rewardedVid = false;
+            freeGift = true;
+        }
     }
 
     void Update()
@@ -107,6 +117,7 @@ public class Menus : MonoBehaviour
         enemiesGO.SetActive(true);
         // Marks this run as revived, so the score reset in Play and Retry is skipped.
         saved = true;
+        wasSaved = true;
     }
 
     public void Quit()
@@ -141,10 +152,11 @@ public class Menus : MonoBehaviour
 
 
         ES2.Save<int>(GameManager.coins, "coins");
-        // Writes the stored highScore only when the current score has reached it. Otherwise the
-        // saved record stays unchanged.
+        // Raises highScore to the current score and saves it only when the score has reached it.
+        // Otherwise the saved record stays unchanged.
         if (GameManager.score >= GameManager.highScore)
         {
+            GameManager.highScore = GameManager.score;
             ES2.Save<long>(GameManager.highScore, "highScore");
         }
 

@@ -4,11 +4,12 @@ using UnityEngine;
 /// Runs the player back and forth, reversing on a key press or on hitting a Turner, and scores
 /// alternating markers.
 /// </summary>
-public class PlayerMove : MonoBehaviour
+public class TouchMove : MonoBehaviour
 {
     public static bool alive = true;
     public static bool ups;
     public static bool gameOn;
+    public static Animator playerAnimsStatic;
 
 
     public GameObject playerBody;
@@ -28,6 +29,11 @@ public class PlayerMove : MonoBehaviour
     {
         if (gameOn == true)
         {
+            // The fighter chosen on the select screen runs once one is chosen.
+            if (playerAnimsStatic != null)
+            {
+                anims = playerAnimsStatic;
+            }
             anims.SetBool("running", true);
             // Turning by key is blocked while inside a protector trigger.
             if (Input.GetKeyDown(KeyCode.Space) && ups == true && canTurn == true)
@@ -79,6 +85,7 @@ public class PlayerMove : MonoBehaviour
             {
                 Debug.Log("t1");
                 GameManager.score++;
+                GameManager.highCrossings++;
                 turnerOne = false;
                 turnerTwo = true;
             }
@@ -86,6 +93,7 @@ public class PlayerMove : MonoBehaviour
             {
                 Debug.Log("t2");
                 GameManager.score++;
+                GameManager.highCrossings++;
                 turnerOne = true;
                 turnerTwo = false;
             }
@@ -105,6 +113,7 @@ public class PlayerMove : MonoBehaviour
             {
                 Debug.Log("t1");
                 GameManager.score++;
+                GameManager.highCrossings++;
                 turnerOne = false;
                 turnerTwo = true;
             }
@@ -112,6 +121,7 @@ public class PlayerMove : MonoBehaviour
             {
                 Debug.Log("t2");
                 GameManager.score++;
+                GameManager.highCrossings++;
                 turnerOne = true;
                 turnerTwo = false;
             }
