@@ -12,7 +12,6 @@ public class BaseSoundController : MonoBehaviour {
 	public static BaseSoundController Instance;
 
 	public AudioClip[] GameSounds;
-	public float volume = 1;
 
 	SoundObject[] soundObjects;
 
@@ -21,7 +20,7 @@ public class BaseSoundController : MonoBehaviour {
 		Instance = this;
 		soundObjects = new SoundObject[GameSounds.Length];
 		for(int i = 0; i < GameSounds.Length; i++){
-			soundObjects[i] = new SoundObject(GameSounds[i], GameSounds[i].name, volume);
+			soundObjects[i] = new SoundObject(GameSounds[i], GameSounds[i].name, 1);
 		}
 	}
 

@@ -22,7 +22,13 @@ public class SceneTests : GameTest
 		float x = Find(car).transform.position.x;
 		Run("wait 0.5");
 		Assert.Equal(4, Math.Abs(Find(car).transform.position.x - x), 1);
-		Run("wait 9");
+		// Lane 1 stays taken while the other side is drawn at each of its next spawns.
+		Enemies enemies = Find("enemiesGO").GetComponent<Enemies>();
+		for (int frame = 0; frame < 750; frame++)
+		{
+			enemies.spawnLeftRight = car == "enemy01" ? 0 : 1;
+			Run("wait 0.02");
+		}
 		Assert.Equal(4, Active("enemy0"));
 
 		Run($"enter {car} disabler");
