@@ -46,16 +46,10 @@ public static class Program
 					Click(words[1], words.Skip(2).ToArray());
 					break;
 				case "collide":
-					Contact(words, "OnCollisionEnter");
-					break;
 				case "enter":
-					Contact(words, "OnTriggerEnter");
-					break;
 				case "stay":
-					Contact(words, "OnTriggerStay");
-					break;
 				case "exit":
-					Contact(words, "OnTriggerExit");
+					Contact(words);
 					break;
 				case "show":
 					Console.WriteLine(string.Join(" | ", words.Skip(1).Select(Show)));
@@ -65,7 +59,7 @@ public static class Program
 					break;
 			}
 		}
-		catch (Exception e) when (!(e is OutOfMemoryException))
+		catch (Exception e)
 		{
 			Console.WriteLine("error: " + line + ": " + e.Message);
 		}
@@ -89,12 +83,13 @@ public static class Program
 		Component component = Engine.Objects.Select(go => go.GetComponent(type)).FirstOrDefault(c => c != null) ?? throw new ArgumentException("no " + parts[0] + " in the scene");
 		MethodInfo method = type.GetMethod(parts[1]) ?? throw new ArgumentException("no method " + target);
 		object[] args = method.GetParameters().Select((p, i) => Convert.ChangeType(numbers[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
-		method.Invoke(component, args);
+		method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, args, null);
 	}
 
 	/// <summary>A contact Unity's physics would report: each object gets the other's collider or collision.</summary>
-	static void Contact(string[] words, string message)
+	static void Contact(string[] words)
 	{
+		string message = words[0] == "collide" ? "OnCollisionEnter" : words[0] == "enter" ? "OnTriggerEnter" : words[0] == "stay" ? "OnTriggerStay" : "OnTriggerExit";
 		GameObject a = Engine.Find(words[1]), b = Engine.Find(words[2]);
 		if (a == null || b == null || !a.activeInHierarchy || !b.activeInHierarchy)
 			throw new ArgumentException("both objects must be in the scene and active");

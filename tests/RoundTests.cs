@@ -44,7 +44,9 @@ public class RoundTests : GameTest
 		StartMain();
 		GameManager.score = 5;
 		Find("player").transform.position = new Vector3(0, 0, -9);
-		Run("click Menus.Play", "wait 0.5");
+		Run("click Menus.Play");
+		Assert.Equal(0, Find("player").transform.position.z);
+		Run("wait 0.5");
 		Assert.True(TouchMove.gameOn);
 		Assert.Equal(0, GameManager.score);
 		Assert.True(On("mainPanel") && On("savedButton") && On("enemiesGO"));
