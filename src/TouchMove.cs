@@ -89,7 +89,7 @@ public class TouchMove : MonoBehaviour
                 turnerOne = false;
                 turnerTwo = true;
             }
-            else if (turNum == 2 && turnerTwo == false)
+            else if (turNum == 2 && turnerTwo == true)
             {
                 Debug.Log("t2");
                 GameManager.score++;

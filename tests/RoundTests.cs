@@ -103,6 +103,10 @@ public class RoundTests : GameTest
 		Run("click Menus.Retry", "collide player turner1");
 		Assert.Equal(1, GameManager.score);
 		Assert.Equal(4, GameManager.highCrossings);
+
+		// Marker 2 scores after marker 1 when the player runs forward into it too.
+		Run("key space", "collide player turner2");
+		Assert.Equal(2, GameManager.score);
 	}
 
 	[Fact]
