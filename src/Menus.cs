@@ -186,14 +186,8 @@ public class Menus : MonoBehaviour
             // ready.
             Chartboost.cacheInterstitial(CBLocation.HomeScreen);
         }
-        bool nothing = false;
-        saved = nothing;
-
-        if (nothing == false)
-        {
-            saved = false;
-            savedButton.SetActive(true);
-        }
+        saved = false;
+        savedButton.SetActive(true);
 
     }
 
